@@ -1,0 +1,88 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Counts down from a per-level time limit and reports a failure when it reaches zero.
+/// </summary>
+public class stopWatch : MonoBehaviour {
+	public AudioSource TimeoutSound;
+
+	private float startTime;
+
+	public float[]	TotalTime;
+
+	private bool isStopwatch;
+	public Text Text_Time;
+	private float CurrentTime;
+	private bool isTimeOut;
+
+	public GameFail gameFail;
+
+
+
+	// Use this for initialization
+	void Start () {
+		resetStopwatch();
+	}
+	
+	public void resetStopwatch() {
+		// TotalTime is indexed by Level-1 and needs one entry per level.
+		startTime = TotalTime[PlayerPrefs.GetInt("Level",1)-1];
+		Text_Time.text = "" + Mathf.RoundToInt(startTime );
+		isTimeOut = false;
+	}
+    
+	// Update is called once per frame
+	void Update () {
+
+		if (isStopwatch) {
+			// Remaining time is the limit minus the seconds since StartStopWatch.
+			Text_Time.text = "" + Mathf.RoundToInt(startTime + CurrentTime - Time.time);
+
+			// The warning sound plays once, when under 10 seconds remain.
+			if((startTime + CurrentTime - Time.time)<10.0f && !isTimeOut){
+				isTimeOut = true;
+				TimeoutSound.Play();
+
+			}
+
+			// Stops counting before reporting, so the failure is raised only once.
+			if((startTime + CurrentTime - Time.time)<0.0f){
+				Debug.Log("Time Over");
+				isStopwatch = false;
+				gameFail.TimeOverBaby();
+			}
+
+		}else{
+			TimeoutSound.Stop();
+		}
+		
+	}
+    
+	public void StartStopWatch() {
+		CurrentTime = Time.time;
+		isStopwatch = true;
+		
+	}
+    
+	public void StopStopWatch() {
+		isStopwatch = false;
+	}
+
+	public float GetTotalTime(){
+
+
+		// Uses "CurrentLevel", a different key from the "Level" used by resetStopwatch.
+		float TotalTakenTime = TotalTime[PlayerPrefs.GetInt("CurrentLevel",1)-1] - (startTime + CurrentTime - Time.time);
+
+
+		// The best time for a level starts at 90 when none is saved and is stored only when
+		// beaten.
+		if(PlayerPrefs.GetInt("BestTime"+PlayerPrefs.GetInt("CurrentLevel",1),90) > Mathf.RoundToInt(TotalTakenTime)){
+			PlayerPrefs.SetInt("BestTime"+PlayerPrefs.GetInt("CurrentLevel",1),Mathf.RoundToInt(TotalTakenTime));
+		}
+
+		return TotalTakenTime;
+		
+	}
+}
