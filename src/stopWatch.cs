@@ -72,14 +72,13 @@ public class stopWatch : MonoBehaviour {
 	public float GetTotalTime(){
 
 
-		// Uses "CurrentLevel", a different key from the "Level" used by resetStopwatch.
-		float TotalTakenTime = TotalTime[PlayerPrefs.GetInt("CurrentLevel",1)-1] - (startTime + CurrentTime - Time.time);
+		float TotalTakenTime = TotalTime[PlayerPrefs.GetInt("Level",1)-1] - (startTime + CurrentTime - Time.time);
 
 
 		// The best time for a level starts at 90 when none is saved and is stored only when
 		// beaten.
-		if(PlayerPrefs.GetInt("BestTime"+PlayerPrefs.GetInt("CurrentLevel",1),90) > Mathf.RoundToInt(TotalTakenTime)){
-			PlayerPrefs.SetInt("BestTime"+PlayerPrefs.GetInt("CurrentLevel",1),Mathf.RoundToInt(TotalTakenTime));
+		if(PlayerPrefs.GetInt("BestTime"+PlayerPrefs.GetInt("Level",1),90) > Mathf.RoundToInt(TotalTakenTime)){
+			PlayerPrefs.SetInt("BestTime"+PlayerPrefs.GetInt("Level",1),Mathf.RoundToInt(TotalTakenTime));
 		}
 
 		return TotalTakenTime;
