@@ -49,10 +49,14 @@ public static class Scenes
 			floor.Destination = slots;
 			floors[f - 1] = floor.gameObject;
 			Child(floor.gameObject, "Floor" + f + "Arrow");
-			Script<LiftEntering>("LiftDoor" + f).CurrentFloor = f;
-			Script<CarParked>("Objective" + f, false);
+			floor.transform.position = new Vector3(0, 3 * f, 10 * f);
+			LiftEntering door = Script<LiftEntering>("LiftDoor" + f);
+			door.CurrentFloor = f;
+			door.transform.position = new Vector3(-20, 3 * f, 0);
+			Script<CarParked>("Objective" + f, false).transform.position = new Vector3(20, 3 * f, 10 * f);
+			Obj("LiftExitPositions" + f).transform.position = new Vector3(-20, 3 * f, 2);
 		}
-		GameObject car = Script<VehicleController>("CarEngine").gameObject;
+		GameObject car = Script<VehicleController>("CarEngine", false).gameObject;
 		car.tag = "CarModel";
 		Child(car, "CarGate").tag = "ParkingGate";
 		GameObject forkLifter = Obj("ForkLifter");
