@@ -91,7 +91,7 @@ public static class Program
 		}
 		catch (TargetParameterCountException)
 		{
-			throw new ArgumentException(method + " takes " + script.GetType().GetMethod(method).GetParameters().Length + " numbers");
+			throw new ArgumentException(method + " takes " + script.GetType().GetMethod(method).GetParameters().Length + " arguments");
 		}
 	}
 

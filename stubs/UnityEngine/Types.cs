@@ -40,8 +40,6 @@ namespace UnityEngine
 		{
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
 		}
-
-		public override string ToString() { return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ", " + z.ToString("0.##") + ")"; }
 	}
 
 	public struct Quaternion
@@ -239,8 +237,7 @@ namespace UnityEngine
 
 	public enum AnimationCullingType
 	{
-		AlwaysAnimate,
-		BasedOnRenderers
+		AlwaysAnimate
 	}
 
 	public class AnimationClip : Object
