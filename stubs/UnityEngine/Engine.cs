@@ -241,7 +241,7 @@ namespace UnityEngine
 			Send(trigger, begins ? "OnTriggerEnter" : "OnTriggerExit", other);
 		}
 
-		public static object Run(object target, string method, params object[] args)
+		static object Run(object target, string method, params object[] args)
 		{
 			if (!methods.TryGetValue((target.GetType(), method), out MethodInfo m))
 				methods[(target.GetType(), method)] = m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
