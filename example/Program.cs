@@ -54,7 +54,10 @@ public static class Program
 						Engine.Frame(0.02f);
 					break;
 				case "show":
-					Show();
+					if (words.Length > 1)
+						Show(Find(words[1]));
+					else
+						Show();
 					break;
 				default:
 					Console.WriteLine("unknown command: " + words[0]);
@@ -79,6 +82,9 @@ public static class Program
 		MonoBehaviour script = target.GetComponents<MonoBehaviour>().FirstOrDefault(s => s.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance) != null);
 		if (script == null)
 			throw new ArgumentException(target.name + " has no method " + method);
+		//... the store's callbacks are no buttons
+		if (script is TorlaRa.IinAppPurchaseEvents && typeof(TorlaRa.IinAppPurchaseEvents).GetMethod(method) != null)
+			throw new ArgumentException("only the store calls " + method);
 		try
 		{
 			object result = script.GetType().GetMethod(method).Invoke(script, args);
@@ -103,5 +109,25 @@ public static class Program
 		Console.WriteLine("sounds: " + string.Join(", ", Engine.objects.SelectMany(o => o.GetComponents<AudioSource>()).Where(s => s.isPlaying).Select(s => s.name)));
 		Console.WriteLine("clips: " + string.Join(", ", Engine.objects.SelectMany(o => o.GetComponents<Animation>()).Where(a => a.playing).Select(a => a.name + "=" + a.playing.name)));
 		Console.WriteLine("prefs: " + PlayerPrefs.Describe());
+	}
+
+	//... where one object stands, and how full its image is
+	static void Show(GameObject target)
+	{
+		Vector3 p = target.transform.position, a = target.transform.localEulerAngles;
+		Image image = target.GetComponent<Image>();
+		Console.WriteLine(target.name + ": position (" + Numbers(p) + "), angles (" + Numbers(a) + ")" + (image ? ", fill " + Number(image.fillAmount) : ""));
+	}
+
+	static string Numbers(Vector3 v)
+	{
+		return Number(v.x) + ", " + Number(v.y) + ", " + Number(v.z);
+	}
+
+	//... at most two decimals, and 0 for -0
+	static string Number(float value)
+	{
+		double rounded = Math.Round(value, 2);
+		return (rounded == 0 ? 0 : rounded).ToString("0.##", CultureInfo.InvariantCulture);
 	}
 }

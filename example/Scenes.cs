@@ -49,7 +49,7 @@ public static class Scenes
 			floor.Destination = slots;
 			floors[f - 1] = floor.gameObject;
 			Child(floor.gameObject, "Floor" + f + "Arrow");
-			floor.transform.position = new Vector3(0, 3 * f, 10 * f);
+			floor.transform.position = new Vector3(0, 3 * f, 10);
 			LiftEntering door = Script<LiftEntering>("LiftDoor" + f);
 			door.CurrentFloor = f;
 			door.transform.position = new Vector3(-20, 3 * f, 0);
@@ -90,6 +90,7 @@ public static class Scenes
 		valetArrow.Destination = levelFloors.Select(f => Obj("LiftDoor" + f)).ToArray();
 		BacktoValetPosition valetSpot = Script<BacktoValetPosition>("StartingValetBoyPosition", false);
 		valetArrow.StartingPoint = valetSpot.gameObject;
+		valetSpot.transform.position = new Vector3(0, 0, -10);
 		valetSpot.DustParticleValetpostion = Obj("ValetPositionDust");
 		valetSpot.WalkingSound = Obj("PersonWalking").AddComponent<AudioSource>();
 		valetSpot.RunningSound = Obj("PersonRunning").AddComponent<AudioSource>();

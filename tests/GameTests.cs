@@ -121,7 +121,8 @@ public class GameTests
 		Assert.Equal(1, Printed("Purchase com.example.carparking.removeads: not paid"));
 		Assert.Equal(0, PlayerPrefs.GetInt("RemoveAds", 0));
 		Assert.True(Shown("removeAdsButton"));
-		Play("click removeAds PurchaseSuccessful com.example.carparking.removeads");
+		//... the store's own callback, which the stand-in store never makes
+		Obj("removeAds").GetComponent<removeAds>().PurchaseSuccessful("com.example.carparking.removeads");
 		Assert.Equal(1, PlayerPrefs.GetInt("RemoveAds", 0));
 		Assert.False(Shown("removeAdsButton"));
 		Assert.Equal(1, Printed("All ads removed"));
