@@ -87,14 +87,15 @@ public class ExitingCar : MonoBehaviour
     void  Update()
     {
         Debug.Log(gameObject.transform.rotation.z);
-        if(vehicleController.gameObject.transform.rotation.z>3)
+        //... the car leaning more than 60 degrees to either side has tipped over
+        if(Mathf.DeltaAngle(0,vehicleController.gameObject.transform.rotation.eulerAngles.z)>60)
         {
             Debug.Log("asdasdasd");
             vehicleController.ResetVehicle();
         }
 
         else
-        if( vehicleController.gameObject.transform.rotation.z<-3)
+        if( Mathf.DeltaAngle(0,vehicleController.gameObject.transform.rotation.eulerAngles.z)<-60)
         {
             Debug.Log("asdasdasssdfsd");
             vehicleController.ResetVehicle();

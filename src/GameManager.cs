@@ -161,7 +161,7 @@ public class GameManager : MonoBehaviour {
 
 	/// <summary>
 	/// Saves the incremented level before reloading, so the next scene load starts the following
-	/// job.
+	/// job; after the last job (level 20) it starts again at level 1.
 	/// </summary>
 	public void ForklifterObjectiveComplete(){
 		LoadingScreen.SetActive(true);
@@ -169,7 +169,7 @@ public class GameManager : MonoBehaviour {
 		CarPlacedDialogue.SetActive(false);
 		DrivingControls.SetActive(false);
 		ForkLifter.SetActive(false);
-		PlayerPrefs.SetInt("Level",PlayerPrefs.GetInt("Level",1)+1);
+		PlayerPrefs.SetInt("Level",PlayerPrefs.GetInt("Level",1)%ObjectiveTexts.Length+1);
 		PlayerPrefs.Save();
 		RestartGame();
 	}	

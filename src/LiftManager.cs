@@ -44,6 +44,8 @@ public class LiftManager : MonoBehaviour {
 		LiftDialogue.SetActive(false);
 		ValetController.SetActive(true);
 		GamePlayHeader.SetActive(true);
+		//... the valet is still at the lift door, so the lift can be entered again
+		EnterLiftButton.SetActive(true);
 
 	}
 

@@ -243,6 +243,9 @@ public class GameTests
 		Assert.True(Plays("TollBooth", "Exit_Open"));
 		Play("exit ParkingExit CarGate");
 		Assert.True(Plays("TollBooth", "Exit_Close"));
+		Obj("CarEngine").transform.rotation = Quaternion.Euler(0, 180, 90);
+		Play("wait 0.02");
+		Assert.Equal(new Vector3(0, 180, 0), Obj("CarEngine").transform.rotation.eulerAngles);
 	}
 
 	[Fact]
@@ -350,6 +353,10 @@ public class GameTests
 		Play("click GameManager ForklifterObjectiveComplete", "wait 0.02");
 		Assert.Equal(6, PlayerPrefs.GetInt("Level", 1));
 		Assert.StartsWith("Park this Car with Care at the Sixth Floor", Text("ObjectiveText"));
+		Load("GamePlay", 20);
+		Play("click GameManager ForklifterObjectiveComplete", "wait 0.02");
+		Assert.Equal(1, PlayerPrefs.GetInt("Level", 1));
+		Assert.StartsWith("Park this Car with Care at the First Floor", Text("ObjectiveText"));
 	}
 
 	[Fact]

@@ -122,6 +122,13 @@ namespace UnityEngine
 		{
 			return (int)Math.Round(f);
 		}
+
+		//... the shortest turn from current to target, in degrees from -180 to 180
+		public static float DeltaAngle(float current, float target)
+		{
+			float d = (target - current) % 360;
+			return d > 180 ? d - 360 : d <= -180 ? d + 360 : d;
+		}
 	}
 
 	public static class Screen
