@@ -22,25 +22,25 @@ public class TurnPlayerRL : MonoBehaviour {
 		// touches rotate nothing.
 		if(Input.touchCount == 2) {	//Delta of the 2nd touch
 			//Input 2-finger
-			float input2DragXDelta = (Input.GetTouch(1).deltaPosition.x * 1.0f) * rotationSpeedFactor;
+			float input2DragXDelta = Input.GetTouch(1).deltaPosition.x * rotationSpeedFactor;
 			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y + input2DragXDelta, transform.localEulerAngles.z); 
 		}
 		if(Input.touchCount == 3) {	//Delta of the 3rd touch
 			//Input 3-finger
-			float input2DragXDelta = (Input.GetTouch(2).deltaPosition.x * 1.0f) * rotationSpeedFactor;
-			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y + input2DragXDelta, transform.localEulerAngles.z); 
+			float input3DragXDelta = Input.GetTouch(2).deltaPosition.x * rotationSpeedFactor;
+			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y + input3DragXDelta, transform.localEulerAngles.z); 
 		}
 		if(Input.touchCount == 4) {	//Delta of the 4th touch
 			//Input 4(i.e. max)-finger
-			float input2DragXDelta = (Input.GetTouch(3).deltaPosition.x * 1.0f) * rotationSpeedFactor;
-			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y + input2DragXDelta, transform.localEulerAngles.z); 
+			float input4DragXDelta = Input.GetTouch(3).deltaPosition.x * rotationSpeedFactor;
+			transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y + input4DragXDelta, transform.localEulerAngles.z); 
 		}
 		// A single finger rotates only when enableTouch is set and the touch lies inside the drag
 		// area.
 		if(Input.touchCount == 1 && enableTouch == true) {	//Delta of 1st touch respercive to drag area on screen
 			//Input 1-finger
 			if (this.dragArea.Contains(Input.GetTouch(0).position)) {
-				float input1DragXDelta = (Input.GetTouch(0).deltaPosition.x * 1.0f) * rotationSpeedFactor;
+				float input1DragXDelta = Input.GetTouch(0).deltaPosition.x * rotationSpeedFactor;
 				transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y + input1DragXDelta, transform.localEulerAngles.z); 
 			}
 		}
