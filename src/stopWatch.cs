@@ -7,13 +7,13 @@ using UnityEngine.UI;
 public class stopWatch : MonoBehaviour {
 	public AudioSource TimeoutSound;
 
-	private float startTime;
+	private float timeLimit;
 
 	public float[]	TotalTime;
 
 	private bool isStopwatch;
 	public Text Text_Time;
-	private float CurrentTime;
+	private float startedTime;
 	private bool isTimeOut;
 
 	public GameFail gameFail;
@@ -27,8 +27,8 @@ public class stopWatch : MonoBehaviour {
 	
 	public void resetStopwatch() {
 		// TotalTime is indexed by Level-1 and needs one entry per level.
-		startTime = TotalTime[PlayerPrefs.GetInt("Level",1)-1];
-		Text_Time.text = "" + Mathf.RoundToInt(startTime );
+		timeLimit = TotalTime[PlayerPrefs.GetInt("Level",1)-1];
+		Text_Time.text = "" + Mathf.RoundToInt(timeLimit );
 		isTimeOut = false;
 	}
     
@@ -37,17 +37,17 @@ public class stopWatch : MonoBehaviour {
 
 		if (isStopwatch) {
 			// Remaining time is the limit minus the seconds since StartStopWatch.
-			Text_Time.text = "" + Mathf.RoundToInt(startTime + CurrentTime - Time.time);
+			Text_Time.text = "" + Mathf.RoundToInt(timeLimit + startedTime - Time.time);
 
 			// The warning sound plays once, when under 10 seconds remain.
-			if((startTime + CurrentTime - Time.time)<10.0f && !isTimeOut){
+			if((timeLimit + startedTime - Time.time)<10.0f && !isTimeOut){
 				isTimeOut = true;
 				TimeoutSound.Play();
 
 			}
 
 			// Stops counting before reporting, so the failure is raised only once.
-			if((startTime + CurrentTime - Time.time)<0.0f){
+			if((timeLimit + startedTime - Time.time)<0.0f){
 				Debug.Log("Time Over");
 				isStopwatch = false;
 				gameFail.TimeOverBaby();
@@ -60,7 +60,7 @@ public class stopWatch : MonoBehaviour {
 	}
     
 	public void StartStopWatch() {
-		CurrentTime = Time.time;
+		startedTime = Time.time;
 		isStopwatch = true;
 		
 	}
@@ -72,7 +72,7 @@ public class stopWatch : MonoBehaviour {
 	public float GetTotalTime(){
 
 
-		float TotalTakenTime = TotalTime[PlayerPrefs.GetInt("Level",1)-1] - (startTime + CurrentTime - Time.time);
+		float TotalTakenTime = TotalTime[PlayerPrefs.GetInt("Level",1)-1] - (timeLimit + startedTime - Time.time);
 
 
 		// The best time for a level starts at 90 when none is saved and is stored only when
