@@ -7,14 +7,14 @@ public class liveEnvironementHandler : MonoBehaviour {
 	public GameObject[] Cars;
 	public GameObject[] People;
 	public GameObject[] Dummies;
-	private int level;
+	private int environmentSet;
 	// Use this for initialization
 	void Start () {
 		// Gives index 0 to 2; for example level 4 uses set 1, so each array needs three entries.
-		level = PlayerPrefs.GetInt("Level",1)%3;
-		Cars[level].SetActive(true);
-		People[level].SetActive(true);
-		Dummies[level].SetActive(true);
+		environmentSet = PlayerPrefs.GetInt("Level",1)%3;
+		Cars[environmentSet].SetActive(true);
+		People[environmentSet].SetActive(true);
+		Dummies[environmentSet].SetActive(true);
 	}
 	
 	// Update is called once per frame
