@@ -124,7 +124,7 @@ public class GameManager : MonoBehaviour {
 			// Level % 5 is 1 to 4 here, giving car index 0 to 3; for example level 7 uses
 			// Vehicles[1].
 			Car = Vehicles[PlayerPrefs.GetInt("Level",1)%5-1];
-			EnterMarket();
+			StartCarJob();
 		}
 
 	}
@@ -179,7 +179,7 @@ public class GameManager : MonoBehaviour {
 	/// Places the player's car, the valet and the objective marker at their start positions for the
 	/// current level.
 	/// </summary>
-	void EnterMarket(){
+	void StartCarJob(){
 		CarEngine.transform.position = CarStartingPoint.transform.position;
 		CarEngine.transform.rotation = CarStartingPoint.transform.rotation;
 		Objectives[PlayerPrefs.GetInt("Level",1)-1].SetActive(true);
